@@ -10,7 +10,7 @@ public class DemoScene : MonoBehaviour
     public void PlayNewMusic()
     {
        // Clip names must match the names SoundManager knows.
-       SoundManager.PlayMusic("х2_1");
+       SoundManager.PlayMusic("x2_1");
     }
 
     public void PlayNewSound()

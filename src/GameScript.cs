@@ -1109,15 +1109,15 @@ public class GameScript : MonoBehaviour
                         temp.Add("D");
                     }
                 }
-                // With 50/50 on, a "wrong" call names the remaining wrong answer. temp is indexed
-                // by FiftyAudience as if it were a position in the three-item list.
+                // With 50/50 on, a "wrong" call names the remaining wrong answer, slot
+                // FiftyAudience.
                 if (valueAnswerType == 0)
                 {
-                    tipString = temp[FiftyAudience];
+                    tipString = temp[tempList.IndexOf(FiftyAudience)];
                 }
                 else
                 {
-                    tipString = answersText[tempList[FiftyAudience]].text;
+                    tipString = answersText[FiftyAudience].text;
                 }
                 callText.text = textCalls.text_0[valueText];
                 callTricks.text = tipString;
@@ -1161,9 +1161,8 @@ public class GameScript : MonoBehaviour
                 }
                 else
                 {
-                    // In the random branch this picks the text from slot 0 or 1, not from the two
-                    // visible slots.
-                    tipString = answersText[UnityEngine.Random.Range(0, 2)].text;
+                    // The random branch picks the text from one of the two visible slots.
+                    tipString = answersText[temp[UnityEngine.Random.Range(0, 2)]].text;
                 }
                 callText.text = textCalls.text_0[valueText];
                 callTricks.text = tipString;
@@ -2055,9 +2054,9 @@ public class GameScript : MonoBehaviour
                 case 0:
                     {
                         int rand0 = 3;
-                        // Int Range(1, 2) always returns 1, so this case always hides 3 and 1 and
-                        // keeps 2 (6 - (3 + 1) = 2, with the correct slot 0 adding nothing).
-                        int rand1 = UnityEngine.Random.Range(1, 2);
+                        // Hides 3 and 1 or 2, keeping the other (6 - (3 + rand1), with the correct
+                        // slot 0 adding nothing).
+                        int rand1 = UnityEngine.Random.Range(1, 3);
                         FiftyAudience = 6 - (rand0 + rand1);
                         FiftyTipHelp(rand0, rand1);
                         break;
@@ -2065,9 +2064,9 @@ public class GameScript : MonoBehaviour
                 case 1:
                     {
                         int rand0 = 0;
-                        // Range(2, 3) is always 2. With the correct slot 1 and slots 0 and 2
-                        // hidden, the kept slot is 6 - (1 + 0 + 2) = 3.
-                        int rand2 = UnityEngine.Random.Range(2, 3);
+                        // With the correct slot 1 and slots 0 and 2 or 3 hidden, the kept slot is
+                        // 6 - (1 + 0 + rand2).
+                        int rand2 = UnityEngine.Random.Range(2, 4);
                         FiftyAudience = 6 - (1 + rand0 + rand2);
                         FiftyTipHelp(rand0, rand2);
                         break;
@@ -2075,9 +2074,9 @@ public class GameScript : MonoBehaviour
                 case 2:
                     {
                         int rand0 = 3;
-                        // Range(0, 1) is always 0. With the correct slot 2 and slots 3 and 0
-                        // hidden, the kept slot is 6 - (2 + 3 + 0) = 1.
-                        int rand1 = UnityEngine.Random.Range(0, 1);
+                        // With the correct slot 2 and slots 3 and 0 or 1 hidden, the kept slot is
+                        // 6 - (2 + 3 + rand1).
+                        int rand1 = UnityEngine.Random.Range(0, 2);
                         FiftyAudience = 6 - (2 + rand0 + rand1);
                         FiftyTipHelp(rand0, rand1);
                         break;
@@ -2085,9 +2084,9 @@ public class GameScript : MonoBehaviour
                 case 3:
                     {
                         int rand0 = 0;
-                        // With the correct slot 3 and slots 0 and 1 hidden, the kept slot is 6 -
-                        // (3 + 0 + 1) = 2.
-                        int rand1 = UnityEngine.Random.Range(1, 2);
+                        // With the correct slot 3 and slots 0 and 1 or 2 hidden, the kept slot is
+                        // 6 - (3 + 0 + rand1).
+                        int rand1 = UnityEngine.Random.Range(1, 3);
                         FiftyAudience = 6 - (3 + rand0 + rand1);
                         FiftyTipHelp(rand0, rand1);
                         break;

@@ -60,14 +60,14 @@ public class backButtonSystem : MonoBehaviour
             MainCamera.GetComponent<setting>().Closed();
         }
 
-        else if (status.StartsWith("reset"))
-        {
-            MainCamera.GetComponent<setting>().ResetDialogNo();
-        }
-
         else if (status.StartsWith("resetOK"))
         {
             MainCamera.GetComponent<setting>().ResetDialogClose();
+        }
+
+        else if (status.StartsWith("reset"))
+        {
+            MainCamera.GetComponent<setting>().ResetDialogNo();
         }
 
         else if (status.StartsWith("shop"))
