@@ -120,6 +120,8 @@ public static class Scene
         var scripts = Engine.Objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(s => s.GetType().Namespace == null).ToList();
         foreach (var script in scripts.OrderBy(s => scripts.Count(t => t.GetType() == s.GetType())))
             Wire(script, scripts.Count(t => t.GetType() == script.GetType()) > 1);
+        // Play on the mode panel is locked until a safe rung is picked for original mode.
+        named["fireproofPanel"].GetComponent<fireproof>().playButton.interactable = false;
     }
 
     /// <summary>Fills each reference the script leaves empty, by the field's name.</summary>
