@@ -19,7 +19,10 @@ public class Player
     public static void Main(string[] args)
     {
         Console.OutputEncoding = Encoding.UTF8;
-        string root = Directory.GetCurrentDirectory();
+        // The repository's folder, where Assets/ is, above the player's build.
+        string root = AppContext.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(root, "Assets")))
+            root = Path.GetDirectoryName(root);
         string data = Path.Combine(root, "Assets"), saves = Path.Combine(root, "saves");
         bool android = false, demo = false;
         for (int i = 0; i < args.Length; i++)

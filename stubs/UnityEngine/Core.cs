@@ -87,7 +87,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => Engine.frameStep;
-        public static float time => (float)Engine.now;
     }
 
     public static class Screen
@@ -122,8 +121,6 @@ namespace UnityEngine
         }
 
         public static implicit operator Color(Vector4 v) => new Color(v.x, v.y, v.z, v.w);
-
-        public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
     }
 
     public struct Color32
