@@ -1774,8 +1774,8 @@ public class GameScript : MonoBehaviour
             }
             else if (mode == 2 || mode == 3)
             {
-                // In classic and timed mode, a loss at questions 6-10 pays rung 5 (3,000) and a
-                // loss after 10 pays rung 10 (50,000). A loss earlier pays 0.
+                // In classic and timed mode, a loss at questions 6-10 pays rung 5 (5,000) and a
+                // loss after 10 pays rung 10 (100,000). A loss earlier pays 0.
                 if (numberQuestion > 5 && numberQuestion <= 10)
                 {
                     wonSumEnd = wonSumClassicTimer[5];
