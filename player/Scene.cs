@@ -118,8 +118,9 @@ public static class Scene
         // Scripts met once first, so the objects they name exist when the many colours, entries and
         // skins look them up; what is still missing then is their own.
         var scripts = Engine.Objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(s => s.GetType().Namespace == null).ToList();
-        foreach (var script in scripts.OrderBy(s => scripts.Count(t => t.GetType() == s.GetType())))
-            Wire(script, scripts.Count(t => t.GetType() == script.GetType()) > 1);
+        var count = scripts.GroupBy(s => s.GetType()).ToDictionary(g => g.Key, g => g.Count());
+        foreach (var script in scripts.OrderBy(s => count[s.GetType()]))
+            Wire(script, count[script.GetType()] > 1);
         // Play on the mode panel is locked until a safe rung is picked for original mode.
         named["fireproofPanel"].GetComponent<fireproof>().playButton.interactable = false;
     }

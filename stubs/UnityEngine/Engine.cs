@@ -191,16 +191,17 @@ namespace UnityEngine
             {
                 object value = f.GetValue(target);
                 var t = f.FieldType;
+                bool serializable = t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(t);
                 if (value == null)
                 {
                     if (t == typeof(string))
                         f.SetValue(target, "");
                     else if (t.IsArray)
                         f.SetValue(target, Array.CreateInstance(t.GetElementType(), 0));
-                    else if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(t))
+                    else if (serializable)
                         f.SetValue(target, value = Activator.CreateInstance(t));
                 }
-                if (value != null && t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(t))
+                if (value != null && serializable)
                     FillSerialized(value, depth + 1);
             }
         }
