@@ -37,11 +37,11 @@ public static class Scene
         "confetti", "finalEffect", "x2Image", "switchTip", "gamePanel", "visionAudience", "visionTimer", "timerLine",
         "visionManyTreeDef", "visionManyTreeOriginal", "visionManyTreeClassic", "visionManyTreeTimer", "dotsDef",
         "dotsOriginal", "dotsClassic", "dotsTimer", "settingPanel", "rulesPanel", "resetPanel", "exitPanel", "warning",
-        "resTxt", "succes", "StatisticPanel", "MiniAchivPanel", "loadingReward", "loadingAddTip",
+        "resTxt", "succes", "StatisticPanel", "MiniAchivPanel", "loadingReward", "loadingAddTip", "classicTree", "timerTree",
     };
 
     static readonly string[] bandWon = { "Неплохое начало!", "Хороший результат!", "Отличная игра!", "Вы были близки к победе!", "Вы стали миллионером!" };
-    static readonly string[] bandFail = { "Не повезло, попробуйте ещё раз.", "Жаль, но сумма уже неплохая.", "Обидно, вы прошли далеко.", "Совсем немного не хватило.", "Главный вопрос оказался не по силам." };
+    static readonly string[] bandFail = { "Не повезло, попробуйте ещё раз.", "Жаль, но первые вопросы уже позади.", "Обидно, вы прошли далеко.", "Совсем немного не хватило.", "Главный вопрос оказался не по силам." };
     static readonly string[] achivNames =
     {
         "Первая игра", "10 игр", "50 игр", "1 000 000 за все игры", "10 000 000 за все игры", "50 000 000 за все игры",
@@ -123,6 +123,8 @@ public static class Scene
             Wire(script, count[script.GetType()] > 1);
         // Play on the mode panel is locked until a safe rung is picked for original mode.
         named["fireproofPanel"].GetComponent<fireproof>().playButton.interactable = false;
+        foreach (var text in game.audienceText)
+            text.text = "0%";
     }
 
     /// <summary>Fills each reference the script leaves empty, by the field's name.</summary>

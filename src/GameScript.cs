@@ -1640,6 +1640,7 @@ public class GameScript : MonoBehaviour
     }
     IEnumerator TimerOverIE()
     {
+        allBtn_Off_On(0);
         Statistic.Change("lose");
         won = false;
         int indexRight = 0;

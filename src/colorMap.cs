@@ -19,13 +19,13 @@ public class colorMap : MonoBehaviour
 
     public void Tap()
     {
+        Store.GetComponent<Store>().SetInBool(ID);
         if (purchased)
         {
             Choose();
         }
         else
         {
-            Store.GetComponent<Store>().SetInBool(ID);
             offer.SetActive(true);
         }
     }

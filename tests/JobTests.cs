@@ -42,6 +42,7 @@ public class JobTests
         game.Do("GameScript.OnClickPlay", "GameScript.OnClickPlay", "wait 1");
         var panel = game.Get<fireproof>();
         Assert.False(panel.playButton.interactable);
+        Assert.False(game.Shown("classicTree"));
         game.Do("GameScript.ChangeMode 2");
         Assert.True(game.Shown("classicTree"));
         Assert.False(game.Shown("originalTree"));
@@ -86,7 +87,7 @@ public class JobTests
         game.Reach(6);
         game.Finish(game.Wrong);
         Assert.Equal(5000, game.Score);
-        Assert.Equal("Жаль, но сумма уже неплохая.", game.Text("_Text"));
+        Assert.Equal("Жаль, но первые вопросы уже позади.", game.Text("_Text"));
     }
 
     [Fact]
@@ -324,7 +325,8 @@ public class JobTests
         Assert.Equal("-200,000", game.Text("price"));
         Assert.Equal(colour, game.Get<Background>().Default);
         Assert.Contains("achivName: Первый цвет", game.output);
-        game.Do("colorMaps_0/colorMap.Tap");
+        game.Do("colorMaps_5/colorMap.Tap", "colorMaps_0/colorMap.Tap");
+        Assert.False(game.Shown("colorMaps_5.offer"));
         Assert.Equal(game.Find("colorMaps_0").GetComponent<colorMap>()._thisColor, game.Get<Background>().Default);
         game.Do("colorMaps_2/colorMap.Tap", "Store.Closed", "Statistic.OpenStatisticPanel");
         Assert.Equal(2800000, game.Score);

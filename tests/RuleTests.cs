@@ -132,4 +132,20 @@ public class RuleTests
         }
         Assert.Empty(Engine.errors);
     }
+
+    [Fact]
+    public void TapAfterTheTimeOutFindsTheAnswersLocked()
+    {
+        using var game = new Game();
+        game.Saved("BuyTimer", new { buy = true });
+        game.Start();
+        game.Play(3);
+        game.Reach(6);
+        game.Do("wait 30");
+        // As in Unity, a tap reaches answersBttns only through a button that takes it.
+        if (game.Script.waitButtons[game.Wrong].interactable)
+            game.Do("GameScript.answersBttns " + game.Wrong);
+        game.Do("wait 20");
+        Assert.Equal(5000, game.Score);
+    }
 }
