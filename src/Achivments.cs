@@ -283,6 +283,7 @@ public class Achivments : MonoBehaviour
             if (Application.platform == RuntimePlatform.Android)
             {
                 SaveGame();
+                PlayerPrefs.Save();
             }
 
         }

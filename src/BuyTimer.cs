@@ -92,7 +92,7 @@ public class BuyTimer : MonoBehaviour
     void OnApplicationPause(bool pause)
     {
         // Only Android saves on pause, since mobile apps may be killed without a quit event.
-        if (pause && Application.platform == RuntimePlatform.Android) SaveGame();
+        if (pause && Application.platform == RuntimePlatform.Android) { SaveGame(); PlayerPrefs.Save(); }
     }
 
     void SaveGame()

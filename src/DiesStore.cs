@@ -36,7 +36,7 @@ public class DiesStore : MonoBehaviour
 
     void OnApplicationPause(bool pause)
     {
-        if (pause && Application.platform == RuntimePlatform.Android) SaveGame();
+        if (pause && Application.platform == RuntimePlatform.Android) { SaveGame(); PlayerPrefs.Save(); }
     }
 
     void SaveGame()

@@ -64,7 +64,7 @@ public class GameManager : MonoBehaviour
 
     void OnApplicationPause(bool pause)
     {
-        if (pause && Application.platform == RuntimePlatform.Android) SaveGame();
+        if (pause && Application.platform == RuntimePlatform.Android) { SaveGame(); PlayerPrefs.Save(); }
     }
 
     public void SaveGame()

@@ -116,6 +116,7 @@ public class GameScript : MonoBehaviour
     public Text[] audienceText;
     public Image[] audienceColum;
     private float volumeTemp;
+    private float volumeSoundTemp;
     private int wonSumEnd;
     private bool takeMoneyBool;
     private int score = 0;
@@ -1982,7 +1983,7 @@ public class GameScript : MonoBehaviour
             successfullTextTap.SetActive(false);
             if (SoundManager.GetSoundVolume() != 0)
             {
-                volumeTemp = SoundManager.GetSoundVolume();
+                volumeSoundTemp = SoundManager.GetSoundVolume();
                 StartCoroutine(smoothVolumeSound(true));
             }
             successfullPanel.SetActive(false);
@@ -2738,7 +2739,8 @@ public class GameScript : MonoBehaviour
             SoundManager.StopMusic();
             PlayMusicQuestions();
         }
-        if (mode == 3)
+        // A freeze keeps the swapped-in question's timer stopped (questionGenerate keeps the flag).
+        if (mode == 3 && timerFreezeTip == false)
         {
             if (numberQuestion <= 5)
             {
@@ -2757,10 +2759,6 @@ public class GameScript : MonoBehaviour
                 GetComponent<Timer>().StartTimer(60);
             }
             GetComponent<Timer>().PauseTimer(false);
-            if (timerFreezeTip)
-            {
-                timerFreezeTip = false;
-            }
         }
     }
     /// <summary>
@@ -2874,7 +2872,7 @@ public class GameScript : MonoBehaviour
 
             if (SoundManager.GetSoundVolume() != 0)
             {
-                volumeTemp = SoundManager.GetSoundVolume();
+                volumeSoundTemp = SoundManager.GetSoundVolume();
                 StartCoroutine(smoothVolumeSound(true));
             }
             SoundManager.PlayMusic("main");
@@ -2984,7 +2982,7 @@ public class GameScript : MonoBehaviour
     {
         if (flag)
         {
-            float volume = volumeTemp;
+            float volume = volumeSoundTemp;
             if (mode == 1)
             {
                 if (numberQuestion != 8)
@@ -3002,7 +3000,7 @@ public class GameScript : MonoBehaviour
                         }
                     }
                     SoundManager.StopAllPausableSounds();
-                    SoundManager.SetSoundVolume(volumeTemp);
+                    SoundManager.SetSoundVolume(volumeSoundTemp);
                 }
             }
             else if (mode == 2 || mode == 3)
@@ -3022,7 +3020,7 @@ public class GameScript : MonoBehaviour
                         }
                     }
                     SoundManager.StopAllPausableSounds();
-                    SoundManager.SetSoundVolume(volumeTemp);
+                    SoundManager.SetSoundVolume(volumeSoundTemp);
                 }
             }
 
@@ -3747,6 +3745,7 @@ public class GameScript : MonoBehaviour
             if (Application.platform == RuntimePlatform.Android)
             {
                 SaveGame();
+                PlayerPrefs.Save();
                 Write();
             }
         }

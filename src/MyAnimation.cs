@@ -38,7 +38,7 @@ public class MyAnimation : MonoBehaviour {
     private bool breakBool, inTree;
     public bool successfull, audience;
 
-    private bool timer;
+    private int timer;
 
     // Use this for initialization
     void Start () {
@@ -226,7 +226,7 @@ public class MyAnimation : MonoBehaviour {
         {
             // Only set while a Timer is running, so a stale true flag cannot cut short a later
             // countdown.
-            if (timer == true)
+            if (timer > 0)
             {
                 breakBool = true;
             }
@@ -242,7 +242,7 @@ public class MyAnimation : MonoBehaviour {
         }
         else if (range.StartsWith("audience"))
         {
-            if (timer == true) {
+            if (timer > 0) {
                 breakBool = true;
             }
             StartCoroutine(VisionIE("audience"));
@@ -313,7 +313,7 @@ public class MyAnimation : MonoBehaviour {
     /// </summary>
     IEnumerator Timer ()
     {
-        timer = true;
+        timer++;
         int step = 0;
         while (step < 5)
         {
@@ -335,7 +335,7 @@ public class MyAnimation : MonoBehaviour {
             // same time would share this one flag.
             breakBool = false;
         }
-        timer = false;
+        timer--;
     }
     IEnumerator tapTime (bool tap) {
         yield return new WaitForSeconds(0.5f);

@@ -51,6 +51,7 @@ public class NewText: MonoBehaviour
         if (pause && Application.platform == RuntimePlatform.Android)
         {
             SaveGame();
+            PlayerPrefs.Save();
         }
     }
 

@@ -329,6 +329,7 @@ public class Statistic : MonoBehaviour
         if (pause && Application.platform == RuntimePlatform.Android)
         {
             SaveGame();
+            PlayerPrefs.Save();
         }
     }
 

@@ -199,6 +199,9 @@ public class JobTests
         game.Do("wait 20");
         Assert.Equal(left, game.Text("timerText"));
         Assert.False(game.Shown("resultsPanel"));
+        game.Do("GameScript.Tips switch", "wait 25");
+        Assert.Equal(left, game.Text("timerText"));
+        Assert.False(game.Shown("resultsPanel"));
     }
 
     [Fact]

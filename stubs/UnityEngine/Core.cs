@@ -53,6 +53,9 @@ namespace UnityEngine
             Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllText(FilePath, JsonSerializer.Serialize(prefs));
         }
+
+        /// <summary>Each change is already written, so nothing is left to flush.</summary>
+        public static void Save() { }
     }
 
     public static class JsonUtility
