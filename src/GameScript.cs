@@ -625,7 +625,7 @@ public class GameScript : MonoBehaviour
             // 0.
             for (int i = 0; i < 4; i++)
             {
-                if (((object)answersText[i].text).ToString() == crntQ.answers[0])
+                if (answersText[i].text == crntQ.answers[0])
                 {
                     qstnRghtInt = i;
                     break;
@@ -889,7 +889,7 @@ public class GameScript : MonoBehaviour
 
             for (int i = 0; i < 4; i++)
             {
-                if (((object)answersText[i].text).ToString() == crntQ.answers[0])
+                if (answersText[i].text == crntQ.answers[0])
                 {
                     qstnRghtInt = i;
                     break;
@@ -1073,7 +1073,7 @@ public class GameScript : MonoBehaviour
 
             for (int i = 0; i < 4; i++)
             {
-                if (((object)answersText[i].text).ToString() == crntQ.answers[0])
+                if (answersText[i].text == crntQ.answers[0])
                 {
                     qstnRghtInt = i;
                     break;
@@ -1244,7 +1244,7 @@ public class GameScript : MonoBehaviour
         // and uses up the retry (x2TipTry false). A second wrong pick is judged as a normal loss.
         if (x2Tips == true)
         {
-            if (((object)answersText[index].text).ToString() == crntQ.answers[0])
+            if (answersText[index].text == crntQ.answers[0])
             {
                 waitButtons[index].interactable = false;
                 questionRight = true;
@@ -1270,7 +1270,7 @@ public class GameScript : MonoBehaviour
         }
         else
         {
-            if (((object)answersText[index].text).ToString() == crntQ.answers[0])
+            if (answersText[index].text == crntQ.answers[0])
             {
                 questionRight = true;
                 StartCoroutine(waitAnswer(index, questionRight));
@@ -1596,7 +1596,7 @@ public class GameScript : MonoBehaviour
             }
             for (int i = 0; i < 4; i++)
             {
-                if (((object)answersText[i].text).ToString() == crntQ.answers[0])
+                if (answersText[i].text == crntQ.answers[0])
                 {
                     indexRight = i;
                     break;
@@ -1665,7 +1665,7 @@ public class GameScript : MonoBehaviour
         }
         for (int i = 0; i < 4; i++)
         {
-            if (((object)answersText[i].text).ToString() == crntQ.answers[0])
+            if (answersText[i].text == crntQ.answers[0])
             {
                 indexRight = i;
                 break;
@@ -2545,7 +2545,7 @@ public class GameScript : MonoBehaviour
         {
             for (int i = 0; i < 4; i++)
             {
-                if (((object)answersText[i].text).ToString() == crntQ.answers[0])
+                if (answersText[i].text == crntQ.answers[0])
                 {
                     string rightStr = string.Format("{0:0}", right);
                     audienceText[i].text = rightStr + "%";
@@ -2566,7 +2566,7 @@ public class GameScript : MonoBehaviour
         {
             for (int i = 0; i < 4; i++)
             {
-                if (((object)answersText[i].text).ToString() == crntQ.answers[0])
+                if (answersText[i].text == crntQ.answers[0])
                 {
                     string rightStr = string.Format("{0:0}", right);
                     audienceText[i].text = rightStr + "%";
@@ -2672,13 +2672,11 @@ public class GameScript : MonoBehaviour
     /// </summary>
     public void AudienceDefault()
     {
-        int j = 0;
         for (int i = 0; i < 4; i++)
         {
             audienceText[i].text = 0 + "%";
             audienceColum[i].rectTransform.sizeDelta = new Vector2(audienceColum[i].rectTransform.sizeDelta.x, 5
                 );
-            j++;
         }
     }
     //Замена вопроса
@@ -2692,7 +2690,7 @@ public class GameScript : MonoBehaviour
         int indexRight = 0;
         for (int i = 0; i < 4; i++)
         {
-            if (((object)answersText[i].text).ToString() == crntQ.answers[0])
+            if (answersText[i].text == crntQ.answers[0])
             {
                 indexRight = i;
                 break;
@@ -2806,7 +2804,7 @@ public class GameScript : MonoBehaviour
         OIButtons(0);
         for (int i = 0; i < 4; i++)
         {
-            if (((object)answersText[i].text).ToString() == crntQ.answers[0])
+            if (answersText[i].text == crntQ.answers[0])
             {
                 indexRight = i;
                 break;
@@ -4445,8 +4443,7 @@ public class GameScript : MonoBehaviour
         StreamWriter writer = new StreamWriter(Application.dataPath + path[num], false, System.Text.Encoding.Default);
         for (int i = 0; i < tempList.Count; i++)
         {
-            QuestionList q = new QuestionList();
-            q = tempList[i] as QuestionList;
+            QuestionList q = tempList[i] as QuestionList;
             writer.WriteLine("#" + q.question + "#");
             for (int j = 0; j < 4; j++)
             {
@@ -4462,8 +4459,7 @@ public class GameScript : MonoBehaviour
         StreamWriter writer = new StreamWriter(path[num], false, System.Text.Encoding.Default);
         for (int i = 0; i < tempList.Count; i++)
         {
-            QuestionList q = new QuestionList();
-            q = tempList[i] as QuestionList;
+            QuestionList q = tempList[i] as QuestionList;
             writer.WriteLine("#" + q.question + "#");
             for (int j = 0; j < 4; j++)
             {
