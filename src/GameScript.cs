@@ -2773,7 +2773,7 @@ public class GameScript : MonoBehaviour
             }
             takeMoneyPanel.SetActive(false);
             SoundManager.StopMusic();
-            StartCoroutine(ShowСorrect());
+            StartCoroutine(ShowCorrect());
         }
         else if (value.StartsWith("no"))
         {
@@ -2798,7 +2798,7 @@ public class GameScript : MonoBehaviour
     /// Before the game ends with the money taken, the correct answer is revealed. takeMoneyBool
     /// makes End pay the last rung cleared instead of a guaranteed rung.
     /// </summary>
-    IEnumerator ShowСorrect()
+    IEnumerator ShowCorrect()
     {
         int indexRight = 0;
         OIButtons(0);
