@@ -340,9 +340,7 @@ public class GameScript : MonoBehaviour
         fireproofPanel.SetActive(true);
         GetComponent<MyAnimation>().MainPanel("out");
         GetComponent<MyAnimation>().FireproofPanel("in");
-#pragma warning disable 618
         yield return new WaitForSeconds(0.5f);
-#pragma warning restore 618
         GetComponent<MyAnimation>().mainPanel.SetActive(false);
     }
     public void buttonBack()
@@ -820,11 +818,9 @@ public class GameScript : MonoBehaviour
     IEnumerator CallIE()
     {
         CallConstruct();
-#pragma warning disable 618
         // Music is brought back up after the call has played (6.8 s), and only if it was on before
         // it was faded out.
         yield return new WaitForSeconds(6.8f);
-#pragma warning restore 618
         if (volumeTemp != 0)
             StartCoroutine(smoothVolume(false));
     }
@@ -1227,9 +1223,7 @@ public class GameScript : MonoBehaviour
     IEnumerator CallCloseIE()
     {
         callPanel.GetComponent<Animator>().SetTrigger("out");
-#pragma warning disable 618
         yield return new WaitForSeconds(0.5f);
-#pragma warning restore 618
         callPanel.SetActive(false);
     }
     //Определение правильности/неправильности вопроса
@@ -1383,17 +1377,11 @@ public class GameScript : MonoBehaviour
             // out as four slots per state: index + 0 is selected, + 4 is correct, + 8 is normal, +
             // 12 is hidden.
             waitButtons[index].image.overrideSprite = imgButtonsSelect[index + 4];
-#pragma warning disable 618
             yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
             waitButtons[index].image.overrideSprite = imgButtonsSelect[index];
-#pragma warning disable 618
             yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
             waitButtons[index].image.overrideSprite = imgButtonsSelect[index + 4];
-#pragma warning disable 618
             yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
 
             if (x2Help == true)
             {
@@ -1436,18 +1424,14 @@ public class GameScript : MonoBehaviour
                     // numberQuestion is still the rung just answered, so this shows the sum for
                     // it. For example, question 5 in original shows 25,000.
                     successText.text = string.Format("{0:N0}", wonSumOriginal[numberQuestion]);
-#pragma warning disable 618
                     yield return new WaitForSeconds(1f);
-#pragma warning restore 618
                     GetComponent<MyAnimation>().dotsDef[numberQuestion - 1].SetActive(true);
                     waitButtons[index].image.overrideSprite = imgButtonsSelect[index + 8];
                     answersText[index].color = new Color32(255, 255, 255, 255);
                     // Extra 6-second pause when the player has just reached the chosen safe rung.
                     if (numberQuestion == fireproofSum + 1)
                     {
-#pragma warning disable 618
                         yield return new WaitForSeconds(6f);
-#pragma warning restore 618
                         if (fireproofSum == 10)
                         {
                             Achivments.Refrech("fireup");
@@ -1469,9 +1453,7 @@ public class GameScript : MonoBehaviour
                     questionPanel.SetActive(false);
                     won = true;
                     treeSelBool = true;
-#pragma warning disable 618
                     yield return new WaitForSeconds(0.4f);
-#pragma warning restore 618
                     GetComponent<MyAnimation>().dotsDef[numberQuestion - 1].SetActive(true);
                     confetti.SetActive(true);
                     finalEffect.SetActive(true);
@@ -1498,17 +1480,13 @@ public class GameScript : MonoBehaviour
 
                     treeSelBool = true;
                     successText.text = string.Format("{0:N0}", wonSumClassicTimer[numberQuestion]);
-#pragma warning disable 618
                     yield return new WaitForSeconds(1f);
-#pragma warning restore 618
                     GetComponent<MyAnimation>().dotsDef[numberQuestion - 1].SetActive(true);
                     waitButtons[index].image.overrideSprite = imgButtonsSelect[index + 8];
                     answersText[index].color = new Color32(255, 255, 255, 255);
                     if (numberQuestion == 5 || numberQuestion == 10)
                     {
-#pragma warning disable 618
                         yield return new WaitForSeconds(6f);
-#pragma warning restore 618
                         if (fireproofSum == 10)
                         {
                             Achivments.Refrech("fireup");
@@ -1524,9 +1502,7 @@ public class GameScript : MonoBehaviour
                     won = true;
                     treeSelBool = true;
                     selectManyListDef[numberQuestion - 2].GetComponent<Text>().color = tempColorList;
-#pragma warning disable 618
                     yield return new WaitForSeconds(0.4f);
-#pragma warning restore 618
                     GetComponent<MyAnimation>().dotsDef[numberQuestion - 1].SetActive(true);
                     confetti.SetActive(true);
                     finalEffect.SetActive(true);
@@ -1551,9 +1527,7 @@ public class GameScript : MonoBehaviour
                 if (numberQuestion > 2 && numberQuestion != 12)
                 {
                     SoundManager.StopMusic();
-#pragma warning disable 618
                     SoundManager.PlaySoundUI("end").SetVolume(0.8f);
-#pragma warning restore 618
                 }
                 else
                 {
@@ -1576,9 +1550,7 @@ public class GameScript : MonoBehaviour
                 if (numberQuestion > 5 && numberQuestion != 15)
                 {
                     SoundManager.StopMusic();
-#pragma warning disable 618
                     SoundManager.PlaySoundUI("end").SetVolume(0.8f);
-#pragma warning restore 618
                 }
                 else
                 {
@@ -1605,25 +1577,15 @@ public class GameScript : MonoBehaviour
             // On a loss, the correct slot blinks between the correct and selected sprites, and
             // then both it and the picked slot go back to normal.
             waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 4];
-#pragma warning disable 618
             yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
             waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight];
-#pragma warning disable 618
             yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
             waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 4];
-#pragma warning disable 618
             yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
             waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight];
-#pragma warning disable 618
             yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
             waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 4];
-#pragma warning disable 618
             yield return new WaitForSeconds(1f);
-#pragma warning restore 618
             waitButtons[index].image.overrideSprite = imgButtonsSelect[index + 8];
             answersText[index].color = new Color32(255, 255, 255, 255);
             waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 8];
@@ -1672,25 +1634,15 @@ public class GameScript : MonoBehaviour
             }
         }
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 4];
-#pragma warning disable 618
         yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight];
-#pragma warning disable 618
         yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 4];
-#pragma warning disable 618
         yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight];
-#pragma warning disable 618
         yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 4];
-#pragma warning disable 618
         yield return new WaitForSeconds(1f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 8];
         answersText[indexRight].color = new Color32(255, 255, 255, 255);
         End();
@@ -1996,9 +1948,7 @@ public class GameScript : MonoBehaviour
     IEnumerator WaitHardPlay()
     {
         SoundManager.PlaySound("hard_play");
-#pragma warning disable 618
         yield return new WaitForSeconds(3.4f);
-#pragma warning restore 618
         if (mode != 3)
         {
             SoundManager.PlayMusic("question_8");
@@ -2352,9 +2302,7 @@ public class GameScript : MonoBehaviour
             if (numberQuestion == fireproofSum + 1)
             {
                 Statistic.Change("fire_p");
-#pragma warning disable 618
                 SoundManager.PlaySound("fireproof");
-#pragma warning restore 618
                 Background.GetComponent<Background>().LightFireproof();
             }
             else if (numberQuestion < 2)
@@ -2411,9 +2359,7 @@ public class GameScript : MonoBehaviour
             if (numberQuestion == 5 || numberQuestion == 10)
             {
                 Statistic.Change("fire_p");
-#pragma warning disable 618
                 SoundManager.PlaySound("fireproof");
-#pragma warning restore 618
                 Background.GetComponent<Background>().LightFireproof();
             }
             else if (numberQuestion < 5)
@@ -2493,9 +2439,7 @@ public class GameScript : MonoBehaviour
         waitButtons[index].image.overrideSprite = imgButtonsSelect[index];
         answersText[index].color = new Color32(0, 0, 0, 255);
         PlaySoundAccept();
-#pragma warning disable 618
         yield return new WaitForSeconds(2f);
-#pragma warning restore 618
         SoundManager.PlayMusic("x2_2");
         SoundManager.PlaySound("x2_2").SetVolume(0.8f);
         waitButtons[index].image.overrideSprite = imgButtonsSelect[index + 12];
@@ -2525,9 +2469,7 @@ public class GameScript : MonoBehaviour
 
     IEnumerator AudienceTip(float right, float wrong1, float wrong2, float wrong3)
     {
-#pragma warning disable 618
         yield return new WaitForSeconds(2f);
-#pragma warning restore 618
         float wrongColum3 = 0;
         float[] wrongMass = { wrong1, wrong2, wrong3 };
         string[] formatStr = new string[3];
@@ -2585,9 +2527,7 @@ public class GameScript : MonoBehaviour
                 }
             }
         }
-#pragma warning disable 618
         yield return new WaitForSeconds(1f);
-#pragma warning restore 618
         if (volumeTemp != 0)
         {
             StartCoroutine(smoothVolume(false));
@@ -2697,38 +2637,22 @@ public class GameScript : MonoBehaviour
             }
         }
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 4];
-#pragma warning disable 618
         yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight];
-#pragma warning disable 618
         yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 4];
-#pragma warning disable 618
         yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight];
-#pragma warning disable 618
         yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 4];
-#pragma warning disable 618
         yield return new WaitForSeconds(1f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 8];
         answersText[indexRight].color = new Color32(255, 255, 255, 255);
-#pragma warning disable 618
         SoundManager.PlaySound("switch").SetVolume(0.6f);
-#pragma warning restore 618
         GetComponent<MyAnimation>().QuestionPanel("switchOut");
-#pragma warning disable 618
         yield return new WaitForSeconds(0.6f);
-#pragma warning restore 618
         RemoveQuestions();
-#pragma warning disable 618
         yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
         GetComponent<MyAnimation>().QuestionPanel("switchIn");
         switchBool = false;
         OIButtons(1);
@@ -2810,29 +2734,17 @@ public class GameScript : MonoBehaviour
                 break;
             }
         }
-#pragma warning disable 618
         yield return new WaitForSeconds(1f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 4];
-#pragma warning disable 618
         yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight];
-#pragma warning disable 618
         yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 4];
-#pragma warning disable 618
         yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight];
-#pragma warning disable 618
         yield return new WaitForSeconds(0.2f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 4];
-#pragma warning disable 618
         yield return new WaitForSeconds(1f);
-#pragma warning restore 618
         waitButtons[indexRight].image.overrideSprite = imgButtonsSelect[indexRight + 8];
         answersText[indexRight].color = new Color32(255, 255, 255, 255);
         Statistic.Change("take_m");
@@ -2900,9 +2812,7 @@ public class GameScript : MonoBehaviour
         int divider = wonSumEnd / 100;
         int moneyWon = wonSumEnd;
         scoreText.text = string.Format("{0:N0}", score);
-#pragma warning disable 618
         yield return new WaitForSeconds(4.5f);
-#pragma warning restore 618
         if (wonSumEnd != 0)
         {
             while (score != scoreTemp)
@@ -2911,9 +2821,7 @@ public class GameScript : MonoBehaviour
                 moneyWon -= divider;
                 scoreText.text = string.Format("{0:N0}", score);
                 manyText.text = string.Format("{0:N0}", moneyWon);
-#pragma warning disable 618
                 yield return new WaitForSeconds(0.01f);
-#pragma warning restore 618
             }
         }
         GetComponent<MyAnimation>().resultsButton.SetActive(true);
@@ -2945,9 +2853,7 @@ public class GameScript : MonoBehaviour
             {
                 volume -= 0.05f;
                 SoundManager.SetMusicVolume(volume);
-#pragma warning disable 618
                 yield return new WaitForSeconds(0.05f);
-#pragma warning restore 618
                 if (volume < 0)
                 {
                     volume = 0.0f;
@@ -2961,9 +2867,7 @@ public class GameScript : MonoBehaviour
             {
                 volume += 0.05f;
                 SoundManager.SetMusicVolume(volume);
-#pragma warning disable 618
                 yield return new WaitForSeconds(0.05f);
-#pragma warning restore 618
                 if (volume > volumeTemp)
                 {
                     volume = volumeTemp;
@@ -2989,9 +2893,7 @@ public class GameScript : MonoBehaviour
                     {
                         volume -= 0.05f;
                         SoundManager.SetSoundVolume(volume);
-#pragma warning disable 618
                         yield return new WaitForSeconds(0.05f);
-#pragma warning restore 618
                         if (volume < 0)
                         {
                             volume = 0.0f;
@@ -3009,9 +2911,7 @@ public class GameScript : MonoBehaviour
                     {
                         volume -= 0.05f;
                         SoundManager.SetSoundVolume(volume);
-#pragma warning disable 618
                         yield return new WaitForSeconds(0.05f);
-#pragma warning restore 618
                         if (volume < 0)
                         {
                             volume = 0.0f;
@@ -3372,17 +3272,13 @@ public class GameScript : MonoBehaviour
         useRewardTip = true;
         reward.SetActive(true);
         loadingReward.SetActive(true);
-#pragma warning disable 618
         yield return new WaitForSeconds(1f);
-#pragma warning restore 618
         loadingReward.SetActive(false);
         dialogReward.SetActive(true);
     }
     IEnumerator rewardedWindowClosed()
     {
-#pragma warning disable 618
         yield return new WaitForSeconds(0.6f);
-#pragma warning restore 618
         rewardedPanel.SetActive(false);
     }
     /// <summary>
@@ -3390,9 +3286,7 @@ public class GameScript : MonoBehaviour
     /// </summary>
     IEnumerator rewardedActiveButton()
     {
-#pragma warning disable 618
         yield return new WaitForSeconds(3f);
-#pragma warning restore 618
         rewardedTip.SetActive(true);
     }
     //Подсказки вне игры
@@ -3601,16 +3495,12 @@ public class GameScript : MonoBehaviour
             if (i < 4)
             {
                 addTipImageRand.overrideSprite = tipImages[i];
-#pragma warning disable 618
                 yield return new WaitForSeconds(0.05f);
-#pragma warning restore 618
             }
             else
             {
                 addTipImageRand.overrideSprite = tipImages[i - 4];
-#pragma warning disable 618
                 yield return new WaitForSeconds(0.1f);
-#pragma warning restore 618
             }
         }
         loadingAddTip.SetActive(false);
@@ -3618,9 +3508,7 @@ public class GameScript : MonoBehaviour
     }
     IEnumerator AddTipWindowClosed()
     {
-#pragma warning disable 618
         yield return new WaitForSeconds(0.6f);
-#pragma warning restore 618
         addTipPanel.SetActive(false);
     }
     public void RateGame()
